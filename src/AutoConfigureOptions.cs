@@ -1,0 +1,11 @@
+using System;
+
+namespace SeltaVel.PlayerProfiles
+{
+    [Serializable]
+    public enum AutoConfigureOptions
+    {
+        Off,
+        Full
+    }
+}

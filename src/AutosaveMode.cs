@@ -1,0 +1,12 @@
+using System;
+
+namespace SeltaVel.PlayerProfiles
+{
+    [Serializable]
+    public enum AutosaveMode
+    {
+        On,
+        OnDemandOnly,
+        Off
+    }
+}

@@ -1,0 +1,8 @@
+namespace SeltaVel.PlayerProfiles
+{
+    public enum EdgeDetectionType
+    {
+        Off,
+        Sobel
+    }
+}

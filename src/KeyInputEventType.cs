@@ -1,0 +1,12 @@
+namespace SeltaVel.PlayerProfiles
+{
+    /// <summary>
+    /// Types of Key Input Event Supported
+    /// </summary>
+    public enum KeyInputEventType
+    {
+        Down,
+        Up,
+        Held
+    }
+}

@@ -56,7 +56,7 @@ namespace SeltaVel.PlayerProfiles
 				// An existing attribute has its Value overwritten in place rather than being
 				// replaced. A key missing from the final set is added using the merged instance
 				// itself.
-				if (this.FinalConstants.AttributeDictionary.GetButDontMake(keyValuePair.Key, out gameConfigAttribute))
+				if (this.FinalConstants.AttributeDictionary.GetButDontMake(keyValuePair.Key, ref gameConfigAttribute))
 				{
 					if (gameConfigAttribute.Value != keyValuePair.Value.Value)
 					{

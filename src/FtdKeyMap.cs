@@ -156,15 +156,15 @@ namespace SeltaVel.PlayerProfiles
             // Backslash above is also the default for ForceDisplay in the build group.
             SetIfNull(KeyInputsFtd.ToggleRepair                 , KeyCode.F7                                    , _locFile.Get ("Name_ToggleRepair", "Toggle repair"), _locFile.Get ("Tip_ToggleRepair", "toggle the character's repair tentacles."), avatarCategory, overrideExistingKey);
             // F5 is also the default for ProfilingUi, and Ctrl+F5 for SynchLocalisationTool. The
-            // tooltip is built from two joined literals, and the whole joined string is the
-            // English fallback.
-            SetIfNull(KeyInputsFtd.CycleResourceGive            , KeyCode.F5                                    , _locFile.Get ("Name_CycleResourceGive", "Get resources"), _locFile.Get ("Tip_CycleResourceGive", "toggle player to vehicle resource feeding. When playing with local materials you can toggle the giving of materials from your team store to local vehicles using this button."+"This is most useful in creative mode where your team has infinite materials but your vehicles may run out."), avatarCategory, overrideExistingKey);
+            // tooltip is built from two joined literals, the first ending with the space between
+            // them, and the whole joined string is the English fallback.
+            SetIfNull(KeyInputsFtd.CycleResourceGive            , KeyCode.F5                                    , _locFile.Get ("Name_CycleResourceGive", "Get resources"), _locFile.Get ("Tip_CycleResourceGive", "toggle player to vehicle resource feeding. When playing with local materials you can toggle the giving of materials from your team store to local vehicles using this button. "+"This is most useful in creative mode where your team has infinite materials but your vehicles may run out."), avatarCategory, overrideExistingKey);
 
             string uiCategory = _locFile.Get ("CategoryName_UI", "User interface");
-            // The joined literals have no space between "tab" and "in", so the fallback reads as
-            // one run-on word there. Translations keyed by this lookup key are unaffected.
-            SetIfNull(KeyInputsFtd.PreviousTab                  , KeyCode.LeftBracket                           , _locFile.Get ("Name_PreviousTab", "Previous tab"), _locFile.Get ("Tip_PreviousTab", "Go to the previous tab"+"in the UI."), uiCategory, overrideExistingKey);
-            SetIfNull(KeyInputsFtd.NextTab                      , KeyCode.RightBracket                          , _locFile.Get ("Name_NextTab", "Next tab"), _locFile.Get ("Tip_NextTab", "Go to the next tab"+"in the UI."), uiCategory, overrideExistingKey);
+            // The tooltips are built from two joined literals; the first ends with the space
+            // between them. Translations keyed by this lookup key are unaffected.
+            SetIfNull(KeyInputsFtd.PreviousTab                  , KeyCode.LeftBracket                           , _locFile.Get ("Name_PreviousTab", "Previous tab"), _locFile.Get ("Tip_PreviousTab", "Go to the previous tab "+"in the UI."), uiCategory, overrideExistingKey);
+            SetIfNull(KeyInputsFtd.NextTab                      , KeyCode.RightBracket                          , _locFile.Get ("Name_NextTab", "Next tab"), _locFile.Get ("Tip_NextTab", "Go to the next tab "+"in the UI."), uiCategory, overrideExistingKey);
             // Mouse2 is the default for both AllowLookInUi and ShowMouseAndExtendedOptions.
             SetIfNull(KeyInputsFtd.AllowLookInUi                , KeyCode.Mouse2                                , _locFile.Get ("Name_AllowLookInUi", "Move camera in UI"), _locFile.Get ("Tip_AllowLookInUi", "Allows temporary control of the camera when a UI is open"), uiCategory, overrideExistingKey);
             // A second action for the same purpose, so the feature can have two independent

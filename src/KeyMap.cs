@@ -77,6 +77,21 @@ namespace SeltaVel.PlayerProfiles
             FillDefaults(true);
         }
 
+        /// <summary>
+        /// For inputs with no name, tooltip or category of their own: they show their enum name and
+        /// share one category.
+        /// </summary>
+        protected void SetIfNull(T input, KeyCode defaultCode, bool overrideExistingKey)
+        {
+            SetIfNull(input, new KeyDef(defaultCode), overrideExistingKey);
+        }
+
+        protected void SetIfNull(T input, KeyDef defaultCode, bool overrideExistingKey)
+        {
+            SetIfNull(input, defaultCode, input.ToString(), string.Empty,
+                _locFile.Get("CategoryName_General", "General"), overrideExistingKey);
+        }
+
         protected void SetIfNull(T input, KeyCode defaultCode, string name,
             string tooltip, string category,
             bool overrideExistingKey, bool overrideExistingDefault = false)
@@ -109,7 +124,8 @@ namespace SeltaVel.PlayerProfiles
                 }
                 else
                 {
-                    MapDictionary[input] = defaultCode;
+                    // A copy, so that remapping the binding leaves its default as it was.
+                    MapDictionary[input] = new KeyDef(defaultCode.Key, defaultCode.Mod);
                 }
             }
 
@@ -353,7 +369,7 @@ namespace SeltaVel.PlayerProfiles
 
         /// <summary>
         /// Only keys present in the backup are restored; inputs mapped after Backup stay as they
-        /// are. Always returns true.
+        /// are. Returns false when there is nothing to restore.
         /// </summary>
         public bool RevertToLastBackup()
         {
@@ -362,7 +378,7 @@ namespace SeltaVel.PlayerProfiles
                 MapDictionary[def.Key] = new KeyDef(def.Value.Key, def.Value.Mod);
             }
 
-            return true;
+            return _backup.Count > 0;
         }
 
         public void ClearBackup() => _backup.Clear();

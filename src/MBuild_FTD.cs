@@ -188,11 +188,9 @@ namespace SeltaVel.PlayerProfiles
 			}
 		}
 
-		/// <summary>
-		/// ShowErase is not touched here and keeps its current value.
-		/// </summary>
 		public void EnableAll()
 		{
+			this.ShowErase = true;
 			this.ShowCopyPaste = true;
 			this.ShowRename = true;
 			this.ShowForceVisualisations = true;

@@ -30,17 +30,15 @@ namespace SeltaVel.PlayerProfiles
         }
 
         /// <summary>
-        /// Returns true only when the name differs from the stored one. The comparison uses the raw
-        /// input before cleaning, so a name that cleans to the stored value still counts as
-        /// changed.
+        /// Returns true only when the name differs from the stored one. The name is cleaned before
+        /// the comparison, so a name that cleans to the stored value is no change.
         /// </summary>
         public bool SetDesignerDefaultConstructableName(string s)
         {
             var changed = false;
+            s = CleanStringDirectoryFileName(s);
             if (s != DesignerDefaultConstructableName)
             {
-                s = CleanStringDirectoryFileName(s);
-
                 DesignerDefaultConstructableName = s;
                 changed = true;
             }

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using SeltaVel.Core;
+using Constants = SeltaVel.Core.Constants;
 
 namespace SeltaVel.PlayerProfiles
 {

@@ -1,0 +1,32 @@
+using System;
+
+namespace SeltaVel.Core.ChangeControl
+{
+    /// <summary>
+    /// A game version, ordered by major, then minor, then build.
+    /// </summary>
+    public class V : IComparable<V>
+    {
+        public V(int major, int minor, int build)
+        {
+            Major = major;
+            Minor = minor;
+            Build = build;
+        }
+
+        public int Major { get; }
+        public int Minor { get; }
+        public int Build { get; }
+
+        public int CompareTo(V other)
+        {
+            if (other == null)
+                return 1;
+            if (Major != other.Major)
+                return Major.CompareTo(other.Major);
+            if (Minor != other.Minor)
+                return Minor.CompareTo(other.Minor);
+            return Build.CompareTo(other.Build);
+        }
+    }
+}

@@ -14,9 +14,10 @@ namespace SeltaVel.Core.ChangeControl
             Build = build;
         }
 
-        public int Major { get; }
-        public int Minor { get; }
-        public int Build { get; }
+        // Settable, so that loading a saved version fills the object already in place.
+        public int Major { get; set; }
+        public int Minor { get; set; }
+        public int Build { get; set; }
 
         public int CompareTo(V other)
         {

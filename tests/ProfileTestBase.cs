@@ -36,7 +36,7 @@ namespace SeltaVel.PlayerProfiles.Tests
 
         protected string ProfileFile(string player, string file) => Path.Combine(Root, "Profiles", player, file);
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Console.SetOut(_console);
             TestTearDown.TearDownAll();

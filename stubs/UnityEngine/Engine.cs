@@ -104,13 +104,7 @@ namespace UnityEngine
     {
         public Cubemap(int width, TextureFormat format, bool mipChain)
         {
-            this.width = width;
-            this.format = format;
         }
-
-        public int width { get; }
-
-        public TextureFormat format { get; }
     }
 
     public class ReflectionProbe : Behaviour

@@ -7,7 +7,7 @@ namespace UnityEngine
     {
         private static readonly Stopwatch SinceStart = Stopwatch.StartNew();
 
-        public static float time => (float)SinceStart.Elapsed.TotalSeconds;
+        public static float time => realtimeSinceStartup;
 
         public static float realtimeSinceStartup => (float)SinceStart.Elapsed.TotalSeconds;
 

@@ -1,7 +1,9 @@
+using UnityEngine;
+
 namespace SeltaVel.Core.Help
 {
     public static class Clamping
     {
-        public static float Clamp01(float value) => value < 0f ? 0f : value > 1f ? 1f : value;
+        public static float Clamp01(float value) => Mathf.Clamp(value, 0f, 1f);
     }
 }

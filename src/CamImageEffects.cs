@@ -110,7 +110,7 @@ namespace SeltaVel.PlayerProfiles
 			ReflectionProbe.refreshMode = ReflectionProbeRefreshMode.EveryFrame;
 			ReflectionProbe.timeSlicingMode = ReflectionProbeTimeSlicingMode.IndividualFaces;
 			ReflectionProbe.clearFlags = ReflectionProbeClearFlags.SolidColor;
-			ReflectionProbe.backgroundColor = new Color(128f, 128f, 128f, 128f);
+			ReflectionProbe.backgroundColor = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 			ReflectionProbe.shadowDistance = 100f;
 			ReflectionProbe.resolution = 1024;
 			ReflectionProbe.nearClipPlane = 0.1f;
@@ -156,6 +156,7 @@ namespace SeltaVel.PlayerProfiles
         public void OnDestroy()
         {
 			GameEvents.LateUpdate.UnregWithEvent(RunLateUpdate);
+			Destroy(OurCubemap);
 		}
 
         /// <summary>
@@ -207,7 +208,7 @@ namespace SeltaVel.PlayerProfiles
 			{
 				this.ReflectionProbe.enabled = true;
 				this.ReflectionProbe.refreshMode = ReflectionProbeRefreshMode.EveryFrame;
-				this.ReflectionProbe.cullingMask = (int)LayerMasks.reflectionProbeSimple;
+				this.ReflectionProbe.cullingMask = (int)LayerMasks.reflectionProbe;
 			}
 			else
 			{

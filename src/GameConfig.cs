@@ -99,8 +99,9 @@ namespace SeltaVel.PlayerProfiles
 
         public GameConfigAttribute DeepCopy ()
         {
-            var i = new GameConfigAttribute (Value)
+            var i = new GameConfigAttribute (StartingValue)
             {
+                Value = Value,
                 AllowModification = AllowModification,
                 BlockModification = BlockModification,
                 Modified = Modified,

@@ -110,6 +110,7 @@ namespace SeltaVel.PlayerProfiles.Tests
             Frame();
             Assert.True(_effects.ReflectionProbe.enabled);
             Assert.Equal(ReflectionProbeRefreshMode.EveryFrame, _effects.ReflectionProbe.refreshMode);
+            Assert.Equal((int)LayerMasks.reflectionProbe, _effects.ReflectionProbe.cullingMask);
             Assert.Equal(2, ProbeRenders);
         }
 

@@ -12,6 +12,11 @@ namespace UnityEngine
     public class Object
     {
         public string name { get; set; }
+
+        // Nothing native is held here, so there is nothing to release.
+        public static void Destroy(Object obj)
+        {
+        }
     }
 
     public class GameObject : Object

@@ -17,10 +17,10 @@ namespace SeltaVel.PlayerProfiles
 		{
 			// The false argument is passed to each registration, so that decides whether a
 			// recalculation also happens at registration time.
-			GameEvents.UniverseChange.RegWithEvent(new Action(this.RecalculateTheFinalSetOfAttributes), false);
-			GameEvents.ProfileChange.RegWithEvent(new Action(this.RecalculateTheFinalSetOfAttributes), false);
-			GameEvents.InstanceChange.RegWithEvent(new Action(this.RecalculateTheFinalSetOfAttributes), false);
-			TestTearDown.RegisterForSingletonTeardown(TeardownPhase.WindingDown, new Action(this.TearDown));
+			GameEvents.UniverseChange.RegWithEvent(this.RecalculateTheFinalSetOfAttributes, false);
+			GameEvents.ProfileChange.RegWithEvent(this.RecalculateTheFinalSetOfAttributes, false);
+			GameEvents.InstanceChange.RegWithEvent(this.RecalculateTheFinalSetOfAttributes, false);
+			TestTearDown.RegisterForSingletonTeardown(TeardownPhase.WindingDown, this.TearDown);
 		}
 
 		/// <summary>
@@ -37,49 +37,45 @@ namespace SeltaVel.PlayerProfiles
 
 		public void RecalculateTheFinalSetOfAttributes()
 		{
-			GameConstantsConfiguration gameConstantsConfiguration = this.InitialConfigurationCreator();
+			GameConstantsConfiguration merged = this.InitialConfigurationCreator();
 			// Null modifiers are skipped, as are modifiers that return null or a configuration
 			// with no attribute dictionary. Modifiers are applied in list order.
-			foreach (Func<GameConstantsConfiguration> func in from t in this.ConfigurationModifiers
+			foreach (Func<GameConstantsConfiguration> modifier in from t in this.ConfigurationModifiers
 			where t != null
 			select t)
 			{
-				GameConstantsConfiguration gameConstantsConfiguration2 = func();
-				if (((gameConstantsConfiguration2 != null) ? gameConstantsConfiguration2.AttributeDictionary : null) != null)
+				GameConstantsConfiguration modification = modifier();
+				if (modification?.AttributeDictionary != null)
 				{
-					gameConstantsConfiguration.ModifyWith(gameConstantsConfiguration2);
+					merged.ModifyWith(modification);
 				}
 			}
-			GameConfigAttribute gameConfigAttribute = default(GameConfigAttribute);
-			foreach (KeyValuePair<Type, GameConfigAttribute> keyValuePair in gameConstantsConfiguration.AttributeDictionary.KeyValuePairs)
+			GameConfigAttribute existing = null;
+			foreach (KeyValuePair<Type, GameConfigAttribute> keyValuePair in merged.AttributeDictionary.KeyValuePairs)
 			{
 				// An existing attribute has its Value overwritten in place rather than being
 				// replaced. A key missing from the final set is added using the merged instance
 				// itself.
-				if (this.FinalConstants.AttributeDictionary.GetButDontMake(keyValuePair.Key, ref gameConfigAttribute))
+				if (this.FinalConstants.AttributeDictionary.GetButDontMake(keyValuePair.Key, ref existing))
 				{
-					if (gameConfigAttribute.Value != keyValuePair.Value.Value)
+					if (existing.Value != keyValuePair.Value.Value)
 					{
-						AdvLogger.LogInfo(string.Format("Updating attribute {0} from {1} to {2} in {3}", new object[]
-						{
+						AdvLogger.LogInfo(string.Format("Updating attribute {0} from {1} to {2} in {3}",
 							keyValuePair.Key,
-							gameConfigAttribute.Value,
+							existing.Value,
 							keyValuePair.Value.Value,
-							"RecalculateTheFinalSetOfAttributes"
-						}), LogOptions.None);
+							"RecalculateTheFinalSetOfAttributes"), LogOptions.None);
 					}
 					// The assignment also runs when the value is unchanged; only the log line
 					// depends on a difference.
-					gameConfigAttribute.Value = keyValuePair.Value.Value;
+					existing.Value = keyValuePair.Value.Value;
 				}
 				else
 				{
-					AdvLogger.LogInfo(string.Format("Did not find attribute {0} so putting in the value of {1} in {2}", new object[]
-					{
+					AdvLogger.LogInfo(string.Format("Did not find attribute {0} so putting in the value of {1} in {2}",
 						keyValuePair.Key,
 						keyValuePair.Value.Value,
-						"RecalculateTheFinalSetOfAttributes"
-					}), LogOptions.None);
+						"RecalculateTheFinalSetOfAttributes"), LogOptions.None);
 					this.FinalConstants.AttributeDictionary.Add(keyValuePair.Key, keyValuePair.Value);
 				}
 			}
@@ -88,9 +84,9 @@ namespace SeltaVel.PlayerProfiles
 		private void TearDown()
 		{
 			ConfigurableConstantsNow._instance = null;
-			GameEvents.UniverseChange.UnregWithEvent(new Action(this.RecalculateTheFinalSetOfAttributes));
-			GameEvents.ProfileChange.UnregWithEvent(new Action(this.RecalculateTheFinalSetOfAttributes));
-			GameEvents.InstanceChange.UnregWithEvent(new Action(this.RecalculateTheFinalSetOfAttributes));
+			GameEvents.UniverseChange.UnregWithEvent(this.RecalculateTheFinalSetOfAttributes);
+			GameEvents.ProfileChange.UnregWithEvent(this.RecalculateTheFinalSetOfAttributes);
+			GameEvents.InstanceChange.UnregWithEvent(this.RecalculateTheFinalSetOfAttributes);
 		}
 
 		private static ConfigurableConstantsNow _instance = null;

@@ -99,7 +99,7 @@ namespace SeltaVel.PlayerProfiles
 
         public GameConfigAttribute DeepCopy ()
         {
-            var i = new GameConfigAttribute (StartingValue)
+            return new GameConfigAttribute (StartingValue)
             {
                 Value = Value,
                 AllowModification = AllowModification,
@@ -111,7 +111,6 @@ namespace SeltaVel.PlayerProfiles
                 MaximumValue = MaximumValue,
                 Increment = Increment
             };
-            return i;
         }
     }
 
@@ -150,9 +149,9 @@ namespace SeltaVel.PlayerProfiles
         {
             var i = new GameConstantsConfiguration ();
 
-            foreach (var pairs in AttributeDictionary.KeyValuePairs)
+            foreach (var pair in AttributeDictionary.KeyValuePairs)
             {
-                i.AttributeDictionary.Add (pairs.Key, pairs.Value.DeepCopy ());
+                i.AttributeDictionary.Add (pair.Key, pair.Value.DeepCopy ());
             }
 
             return i;

@@ -18,9 +18,9 @@ namespace SeltaVel.PlayerProfiles
         {
             foreach (IFeedItem item in data)
             {
-                if (Internal.DismissedItems.TryGetValue(item.ItemGuid, out int var))
+                if (Internal.DismissedItems.TryGetValue(item.ItemGuid, out int dismissedVersion))
                 {
-                    if (var >= item.ItemVersion)
+                    if (dismissedVersion >= item.ItemVersion)
                     {
                         item.State |= ItemState.Dismissed;
                     }

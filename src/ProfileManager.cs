@@ -100,8 +100,8 @@ namespace SeltaVel.PlayerProfiles
         /// </summary>
         public bool ProfileValid()
         {
-            var temp = Constants.Get.ProfilePaths.PlayerName;
-            return !string.IsNullOrEmpty(temp) && temp != "temp";
+            var playerName = Constants.Get.ProfilePaths.PlayerName;
+            return !string.IsNullOrEmpty(playerName) && playerName != "temp";
         }
 
         public string GetDisplayName()
@@ -116,12 +116,12 @@ namespace SeltaVel.PlayerProfiles
         private T AddThisModuleToProfiles<T>() where T : IProfileModule
         {
             _moduleTypesPresent.Add(typeof(T));
-            var mod = Now<T>();
+            var mod = CreateAndAddModule<T>();
             mod.Load(ProfileDetailsDirectory);
             return mod;
         }
 
-        private T Now<T>() where T : IProfileModule
+        private T CreateAndAddModule<T>() where T : IProfileModule
         {
             var newModule = (T)Activator.CreateInstance(typeof(T));
             CurrentProfile.AddModule(newModule);

@@ -99,12 +99,12 @@ namespace SeltaVel.PlayerProfiles
 
 			// The probe sits on a child object so that its rotation can be pinned to identity in
 			// RunLateUpdate while the camera turns.
-			GameObject Probe = new GameObject("Reflection Probe");
-			Probe.transform.parent = transform;
-			Probe.transform.localPosition = Vector3.zero;
-			Probe.transform.rotation = Quaternion.identity;
+			GameObject probeObject = new GameObject("Reflection Probe");
+			probeObject.transform.parent = transform;
+			probeObject.transform.localPosition = Vector3.zero;
+			probeObject.transform.rotation = Quaternion.identity;
 
-			ReflectionProbe = Probe.EnsureComponent<ReflectionProbe>();
+			ReflectionProbe = probeObject.EnsureComponent<ReflectionProbe>();
 
 			ReflectionProbe.mode = ReflectionProbeMode.Realtime;
 			ReflectionProbe.refreshMode = ReflectionProbeRefreshMode.EveryFrame;
@@ -264,16 +264,14 @@ namespace SeltaVel.PlayerProfiles
 				if (fading > 0.5f)
 				{
 					float brightness = 1f - (fading - 0.5f) * 2f;
-					AnimationCurve anim = AnimationCurve.Linear(0f, 0f, 1f, brightness);
-					this.ColorCorrectionCurves.Curve = anim;
+					this.ColorCorrectionCurves.Curve = AnimationCurve.Linear(0f, 0f, 1f, brightness);
 					this.ColorCorrectionCurves.UpdateParameters();
 					this._fadingCurveApplied = true;
 				}
 				else if (this._fadingCurveApplied)
 				{
 					this._fadingCurveApplied = false;
-					AnimationCurve anim2 = AnimationCurve.Linear(0f, 0f, 1f, 1f);
-					this.ColorCorrectionCurves.Curve = anim2;
+					this.ColorCorrectionCurves.Curve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 					this.ColorCorrectionCurves.UpdateParameters();
 				}
 			}

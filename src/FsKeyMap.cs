@@ -49,9 +49,7 @@ namespace SeltaVel.PlayerProfiles
             var z = GetAxis(KeyInputs.S, KeyInputs.W);
             var y = GetAxis(KeyInputs.Down, KeyInputs.Up);
 
-            var speed = Time.timeScale < 1 ? 1 : 1;
-
-            return new Vector3(x * speed, y * speed, z * speed);
+            return new Vector3(x, y, z);
         }
     }
 }

@@ -209,9 +209,7 @@ namespace SeltaVel.PlayerProfiles
             // also changes upward movement.
             float y = GetAxis (KeyInputsFtd.Down, KeyInputsFtd.Jump);
 
-            Vector3 direction = (Time.timeScale >= 1) ? new Vector3(x, y, z) : new Vector3(x, y, z);
-
-            return direction;
+            return new Vector3(x, y, z);
         }
     }
 }

@@ -65,11 +65,9 @@ namespace SeltaVel.PlayerProfiles
 
         public static string SanitiseKeyString(KeyCode code)
         {
-            var split = code.ToString();
             // Strips "Alpha" so top-row digit keys show as plain digits, for example Alpha1
             // becomes 1.
-            split = split.Replace("Alpha", "");
-            return split;
+            return code.ToString().Replace("Alpha", "");
         }
 
         public void ResetToDefaults()
@@ -325,8 +323,7 @@ namespace SeltaVel.PlayerProfiles
             if (defaultKey != null)
                 return defaultKey.ToString();
 
-            var unassignedString = _locFile.Get("Return_Unassigned", fallback: "Unassigned");
-            return unassignedString;
+            return _locFile.Get("Return_Unassigned", fallback: "Unassigned");
         }
 
         public string GetRemappingTip(T input)

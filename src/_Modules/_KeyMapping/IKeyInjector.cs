@@ -34,8 +34,7 @@ namespace SeltaVel.PlayerProfiles._Modules._KeyMapping
         /// </summary>
         public static bool GetKeyDown(KeyCode key)
         {
-            var pressed = true;
-            if(TryKeyInjectors(key, KeyInputEventType.Down, out pressed))
+            if(TryKeyInjectors(key, KeyInputEventType.Down, out var pressed))
             {
                 return pressed || Input.GetKeyDown(key);
             }
@@ -47,8 +46,7 @@ namespace SeltaVel.PlayerProfiles._Modules._KeyMapping
 
         public static bool GetKeyUp(KeyCode key)
         {
-            var pressed = true;
-            if (TryKeyInjectors(key, KeyInputEventType.Up, out pressed))
+            if (TryKeyInjectors(key, KeyInputEventType.Up, out var pressed))
             {
                 return pressed || Input.GetKeyUp(key);
             }
@@ -60,8 +58,7 @@ namespace SeltaVel.PlayerProfiles._Modules._KeyMapping
 
         public static bool GetKey(KeyCode key)
         {
-            var pressed = true;
-            if (TryKeyInjectors(key, KeyInputEventType.Held, out pressed))
+            if (TryKeyInjectors(key, KeyInputEventType.Held, out var pressed))
             {
                 return pressed || Input.GetKey(key);
             }
